@@ -1,3 +1,4 @@
+using System;
 using HarmonyLib;
 using UnityEngine;
 
@@ -27,9 +28,7 @@ namespace GrowTime
             if (spawnTime == 0) return;
 
             var now = ZNet.instance.GetTime();
-            // A DateTime tick is 100 ns, so 10,000,000 ticks make one second; 36,000,000,000 ticks
-            // give 3600 seconds.
-            double elapsed = (now.Ticks - spawnTime) / 10_000_000.0; // DateTime ticks -> seconds
+            double elapsed = (now.Ticks - spawnTime) / (double)TimeSpan.TicksPerSecond;
 
             double remaining = growup.m_growTime - elapsed;
             var localization = Localization.instance;
