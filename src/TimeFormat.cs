@@ -18,7 +18,7 @@ namespace GrowTime
         }
 
         /// <summary>
-        /// Clamped to 0..100 and floored, so 59.9 percent shows 58 only when below; a grown animal
+        /// Clamped to 0..100 and floored, so 59.9 percent shows 59; a grown animal
         /// shows 100.
         /// </summary>
         public static int Percent(double elapsed, double total) =>
